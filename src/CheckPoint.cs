@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class CheckPoint : MonoBehaviour
+{
+    private void OnTriggerEnter(Collider col)
+    {
+        if (col.transform.root.gameObject == GameMgr.Instance.playerCarControll.gameObject)
+        {
+            GameMgr.Instance.CheckPoint();
+            Destroy(gameObject);
+        }       
+    }
+}

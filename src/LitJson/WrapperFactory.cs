@@ -1,0 +1,7 @@
+/*
+ * Delegate that takes no arguments and returns an IJsonWrapper.
+ */
+namespace LitJson
+{
+    public delegate IJsonWrapper WrapperFactory();
+}

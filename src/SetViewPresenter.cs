@@ -1,0 +1,66 @@
+/*
+ * Backs the settings window. ShowSeting opens it and copies every stored SetManager value into its
+ * toggles, dropdowns and sliders, and Execute writes the user's changes back into SetManager.
+ * Sound and Blur flip the stored flag and redraw the toggle, while camera, control and volume
+ * events only store the value for later readers of SetManager to apply.
+ */
+using UnityEngine;
+using UnityEngine.UI;
+
+public class SetViewPresenter : ViewPresenterMono<SetViewPresenter, SetView>
+{
+    protected override void Awake()
+    {
+        base.Awake();
+        ViewPresenterMono<SetViewPresenter, SetView>.Instance = this;
+    }
+
+    protected override void Execute(ViewEvent ve, object o)
+    {
+        switch (ve)
+        {
+            case ViewEvent.Sound:
+                SetManager.Instance.SoundMute = !SetManager.Instance.SoundMute;
+                // The sound toggle is drawn as on when not muted, hence the negation. PlayBGM is
+                // called after every flip, in either direction.
+                ViewComponent.UpdateSound(!SetManager.Instance.SoundMute);
+                SoundManager.Instance.PlayBGM();
+                break;
+            case ViewEvent.Blur:
+                SetManager.Instance.Blur = !SetManager.Instance.Blur;
+                ViewComponent.UpdateBulr(SetManager.Instance.Blur);
+                break;
+     
+            case ViewEvent.CameraChange:
+                var i = (int)o;
+                SetManager.Instance.CameraType = i;
+                break;
+            case ViewEvent.ControlChange:
+                var i2 = (int) o;
+                SetManager.Instance.ControlType = i2;
+                break;
+            case ViewEvent.MusicVolueChange:
+                var f = (float) o;
+                SetManager.Instance.MusicVolume = f;
+                break;
+            case ViewEvent.SoundVolueChange:
+                var f1 = (float) o;
+                SetManager.Instance.SoundVolume = f1;
+                break;
+        }
+    }
+
+    public void ShowSeting()
+    {
+        ViewComponent.ShowSetWindow();
+        ViewComponent.UpdateSound(!SetManager.Instance.SoundMute);
+        ViewComponent.UpdateBulr(SetManager.Instance.Blur);
+        // Dropdowns use the same int indexes that the camera and control events carry, so the
+        // window opens showing the stored choice.
+        ViewComponent.dropCamera.value = SetManager.Instance.CameraType;
+        ViewComponent.dropControl.value = SetManager.Instance.ControlType;
+        ViewComponent.musicSlider.value = SetManager.Instance.MusicVolume;
+        ViewComponent.soundSlider.value = SetManager.Instance.SoundVolume;
+
+    }
+}
