@@ -20,27 +20,27 @@ public class CarsView : ViewMono
 
     public const string btnRate = "btnRate";
 
-	string txtPlayerCoins;
-	string txtTickets;
+	string txtPlayerCoins = "txtPlayerCoins";
+	string txtTickets = "txtTickets";
 
-	string txtCarCoin;
-	string txtCarName;
+	string txtCarCoin = "txtCarCoin";
+	string txtCarName = "txtCarName";
 
-	string txtMaxSpeed;
-	string txtAcc;
-	string txtBrake;
-	string txtMaxFuel;
+	string txtMaxSpeed = "txtMaxSpeed";
+	string txtAcc = "txtAcc";
+	string txtBrake = "txtBrake";
+	string txtMaxFuel = "txtMaxFuel";
 
-	string imgSpeed;
-	string imgBrake;
-	string imgFuel;
-	string imgAcc;
+	string imgSpeed = "imgSpeed";
+	string imgBrake = "imgBrake";
+	string imgFuel = "imgFuel";
+	string imgAcc = "imgAcc";
 
-    string imgBonus;
+    string imgBonus = "imgBonus";
 
-    string Max;
-    string imgCarInfo;
-    string imgLevel;
+    string Max = "Max";
+    string imgCarInfo = "imgCarInfo";
+    string imgLevel = "imgLevel";
 
     [SerializeField]
 	private Transform CarPos;

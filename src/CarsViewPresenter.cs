@@ -15,6 +15,8 @@ public class CarsViewPresenter : ViewPresenterMono<CarsViewPresenter, CarsView>
         if (SoundManager.Instance != null && SoundManager.Instance.musicAudioCSource.clip.name != "BGM0")
             SoundManager.Instance.PlayBGM("BGM0");
         GameMgr.Instance.menuBack = true;
+        if (!GameMgr.Instance.isShowSign)
+            ShowSign();
     }
     protected override void Execute(ViewEvent ve, object o)
     {
@@ -64,7 +66,7 @@ public class CarsViewPresenter : ViewPresenterMono<CarsViewPresenter, CarsView>
                 ViewPresenterMono<SetViewPresenter, SetView>.Instance.ShowSeting();
                 SoundManager.Instance.PlayAudio("click");
                 break;
-            case ViewEvent.Game2:
+            case ViewEvent.Game1:
                 GameManager.OpenDownload("com.highway.fast.race.car");
                 break;
             case ViewEvent.Sign:

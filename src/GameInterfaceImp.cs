@@ -17,9 +17,9 @@ public class GameInterfaceImp : GameInterface
         }
         else
         {
-            // Coins are credited only for the Key reward type; every other type still refreshes
+            // Coins are credited only for the Coins reward type; every other type still refreshes
             // both displays.
-            if (GameMgr.gt == AdGetType.Key)
+            if (GameMgr.gt == AdGetType.Coins)
             {
                 PlayerManager.Instance.AddCoins(num);
                 ViewPresenterMono<TipViewPresenter, TipView>.Instance.UpdateTipMessage("Got " + num + " Coins.");

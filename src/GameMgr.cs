@@ -180,7 +180,7 @@ public class GameMgr
 
     public void GameUpdate()
     {
-        if (!start)
+        if (!start || over)
             return;
 
         CalculateAndUpdateTime();

@@ -54,6 +54,8 @@ public class GameViewPresenter : ViewPresenterMono<GameViewPresenter, GameView>
     void UseFull(bool flag)
     {
         InputSystem.inputSystem.gas = flag;
+        if (flag)
+            GameMgr.Instance.UseFull();
     }
 
     void UseRightController(bool flag)

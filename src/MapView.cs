@@ -14,9 +14,9 @@ public class MapView : ViewMono
     public const string btnUnLockedProfe = "btnUnLockedProfe";
     public const string btnUnLockedClassic = "btnUnLockedClassic";
 
-    string txtBestTime;
-    string imgSelectGameLevel;
-    string imgMap;
+    string txtBestTime = "txtBestTime";
+    string imgSelectGameLevel = "imgSelectGameLevel";
+    string imgMap = "imgMap";
 
     public GameObject carContatiner;
 

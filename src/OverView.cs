@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 public class OverView : ViewMono
 {
-    string txtCoins;
+    string txtCoins = "txtCoins";
     [HideInInspector]
     public Image imgRate;
 

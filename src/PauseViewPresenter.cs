@@ -52,6 +52,13 @@ public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter, PauseVie
                 SetManager.Instance.ControlType = i3;
                 SetController();
                 break;
+            case ViewEvent.Sound:
+                SetManager.Instance.SoundMute = !SetManager.Instance.SoundMute;
+                SoundManager.Instance.PlayBGM();
+                break;
+            case ViewEvent.Blur:
+                SetManager.Instance.Blur = !SetManager.Instance.Blur;
+                break;
             case ViewEvent.SoundVolueChange:
                 // Volumes are only stored here. The music level reaches SoundManager when
                 // HidePanel copies it into BGMVolume.

@@ -3,10 +3,10 @@ using UnityEngine.UI;
 
 public class SetView : ViewMono
 {
-    public string txtSound ;
-    public string txtMirrors ;
-    public string imgSet ;
-    public string txtBlur ;
+    public string txtSound = "txtSound";
+    public string txtMirrors = "txtMirrors";
+    public string imgSet = "imgSet";
+    public string txtBlur = "txtBlur";
 
     public Dropdown dropCamera;
     public Dropdown dropControl;

@@ -1,0 +1,57 @@
+/*
+ * Plays the music and the one-shot sounds from two AudioSources of the object kept across scenes.
+ * While SoundMute is set the music source is muted, so restarting it stays silent, and one-shot
+ * sounds are skipped.
+ */
+using UnityEngine;
+
+public class SoundManager : MonoBehaviour
+{
+    public static SoundManager Instance;
+    public AudioSource musicAudioCSource;
+    public AudioSource btnAudioSource;
+
+    public float BGMVolume
+    {
+        get { return musicAudioCSource.volume; }
+        set { musicAudioCSource.volume = value; }
+    }
+
+    // A later copy leaves the first one working; its object is destroyed as a duplicate.
+    void Awake()
+    {
+        if (Instance)
+            return;
+        Instance = this;
+        musicAudioCSource = gameObject.AddComponent<AudioSource>();
+        musicAudioCSource.loop = true;
+        musicAudioCSource.clip = Resources.Load<AudioClip>(MusicName.BGMName0);
+        btnAudioSource = gameObject.AddComponent<AudioSource>();
+    }
+
+    void Start()
+    {
+        PlayBGM();
+    }
+
+    public void PlayBGM(string name)
+    {
+        musicAudioCSource.clip = Resources.Load<AudioClip>(name);
+        PlayBGM();
+    }
+
+    public void PlayBGM()
+    {
+        musicAudioCSource.volume = SetManager.Instance.MusicVolume;
+        musicAudioCSource.mute = SetManager.Instance.SoundMute;
+        musicAudioCSource.Play();
+    }
+
+    public void PlayAudio(string name)
+    {
+        if (SetManager.Instance.SoundMute)
+            return;
+        btnAudioSource.volume = SetManager.Instance.SoundVolume;
+        btnAudioSource.PlayOneShot(Resources.Load<AudioClip>(name));
+    }
+}
