@@ -47,8 +47,9 @@ public static class Host
             Console.WriteLine("unknown command: " + line);
             return;
         }
-        GameObject go = w[0] == "ground" && w[1] == "none" ? null : Find(w[1]);
-        if ((go != null || w[1] == "none") && Act(w[0], go, w.Length == 3 ? w[2] : null))
+        bool none = w[0] == "ground" && w[1] == "none";
+        GameObject go = none ? null : Find(w[1]);
+        if ((none || go != null) && Act(w[0], go, w.Length == 3 ? w[2] : null))
             Frame();
     }
 
@@ -202,6 +203,7 @@ public static class Host
             + ", camera " + chase.cameraMode + ", fov " + F(chase.maximumFOV)
             + ", flames " + OnOff(car.Flame1.activeSelf) + "/" + OnOff(car.Flame2.activeSelf)
             + ", blur " + OnOff(chase.cam.GetComponent<RadialBlurEffect2>().enabled)
+            + ", at (" + F(car.transform.position.x) + ", " + F(car.transform.position.y) + ", " + F(car.transform.position.z) + ")"
             + (marker == null ? "" : ", minimap (" + F(marker.localPosition.x) + ", " + F(marker.localPosition.y) + ")"));
     }
 

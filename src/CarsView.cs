@@ -74,7 +74,7 @@ public class CarsView : ViewMono
     private RectTransform btnNextRct;
     private Vector3 btnNextPos;
 
-	private bool moveOK;
+	private bool moveOK = true;
 
     private RectTransform imgLevelRct;
     private Vector3 imgLevelPos;

@@ -1,5 +1,6 @@
 // Stand-in for PreviewLabs' PlayerPrefs: values kept in memory, written by Flush to one file in
-// Application.persistentDataPath (a "key\ttype\tvalue" line each) and read back on first use.
+// Application.persistentDataPath (a "key\ttype\tvalue" line each), and at the program's end, and
+// read back on first use.
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
@@ -22,6 +23,8 @@ namespace PreviewLabs
                 if (values == null)
                 {
                     values = new Dictionary<string, object>();
+                    // Like the engine, what is set but not yet flushed is written when the program ends.
+                    System.AppDomain.CurrentDomain.ProcessExit += (sender, e) => Flush();
                     if (File.Exists(FilePath))
                     {
                         foreach (string line in File.ReadAllLines(FilePath))
