@@ -81,7 +81,7 @@ public static class Scenes
         menu.txt = Child(menu.ViewObject, "txtPlay").GetComponent<Text>();
 
         CarsView garage = View<CarsView>("CarsView",
-            "txtPlayerCoins txtCarName txtCarCoin imgLevel imgCarInfoToPos imgBonus Lock btnPreCar btnNextCar btnBuyCar",
+            "txtPlayerCoins txtCarName txtCarCoin imgLevel imgCarInfoToPos imgBonus Lock/btnBuyCar btnPreCar btnNextCar",
             "imgCarInfo/txtMaxSpeed imgCarInfo/imgSpeed imgCarInfo/txtAcc imgCarInfo/imgAcc imgCarInfo/txtBrake",
             "imgCarInfo/imgBrake imgCarInfo/txtMaxFuel imgCarInfo/imgFuel",
             "btnNext btnBack btnGetFreeCoins btnSet btnRate btnShare btnRank btnLevel btnGame1 btnGame2",

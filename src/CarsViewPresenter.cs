@@ -167,6 +167,7 @@ public class CarsViewPresenter : ViewPresenterMono<CarsViewPresenter, CarsView>
         PlayerManager.Instance.player.SignDay++;
         UpdateSignTime();
         ViewComponent.ShowSign(PlayerManager.Instance.player.SignDay,CheckTime(), DateTime.Now);
+        ViewComponent.StartUpdateSignTime();
         switch (day)
         {
             case 0:
