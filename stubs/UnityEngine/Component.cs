@@ -20,11 +20,6 @@ namespace UnityEngine
             set { gameObject.name = value; }
         }
 
-        public string tag
-        {
-            get { return gameObject.tag; }
-        }
-
         public T GetComponent<T>()
         {
             return gameObject.GetComponent<T>();

@@ -40,18 +40,13 @@ namespace UnityEngine
         private static bool building;
         private static bool assets;
         private static int frame;
-        internal static double clock;
+        private static double clock;
         internal static string pendingScene;
         internal static string sceneName = "";
 
         public static IReadOnlyList<GameObject> Objects
         {
             get { return live.ToArray(); }
-        }
-
-        public static GameObject Find(string name)
-        {
-            return live.Find(go => go.name == name && go.activeInHierarchy);
         }
 
         /// <summary>Builds an asset (a prefab): no Awake, no frames, kept until copied.</summary>
@@ -276,9 +271,9 @@ namespace UnityEngine
         /// Copies a GameObject tree: components are made anew, their public and [SerializeField]
         /// fields copied, references into the tree pointed at the copies; then Awake on the copies.
         /// </summary>
-        internal static GameObject Clone(GameObject source, Dictionary<Object, Object> map)
+        internal static void Clone(GameObject source, Dictionary<Object, Object> map)
         {
-            GameObject copy = CloneTree(source, map, null);
+            CloneTree(source, map, null);
             foreach (KeyValuePair<Object, Object> pair in map)
             {
                 if (pair.Key is Component from && !(from is Transform))
@@ -289,7 +284,6 @@ namespace UnityEngine
                 if (o is MonoBehaviour mb)
                     Added(mb);
             }
-            return copy;
         }
 
         private static GameObject CloneTree(GameObject source, Dictionary<Object, Object> map, Transform parent)

@@ -41,7 +41,6 @@ namespace UnityEngine
 
         public override bool Equals(object other) { return other is Vector3 v && this == v; }
         public override int GetHashCode() { return (x, y, z).GetHashCode(); }
-        public override string ToString() { return "(" + x.ToString("0.0") + ", " + y.ToString("0.0") + ", " + z.ToString("0.0") + ")"; }
 
         public static Vector3 Lerp(Vector3 a, Vector3 b, float t)
         {

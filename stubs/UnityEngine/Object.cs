@@ -49,7 +49,7 @@ namespace UnityEngine
             var component = original as Component;
             GameObject source = component != null ? component.gameObject : (GameObject)(Object)original;
             var map = new Dictionary<Object, Object>();
-            GameObject copy = Engine.Clone(source, map);
+            Engine.Clone(source, map);
             return (T)map[original];
         }
 

@@ -15,11 +15,6 @@ namespace UnityEngine
         {
             get { return Engine.FrameStep * timeScale; }
         }
-
-        public static float time
-        {
-            get { return (float)Engine.clock; }
-        }
     }
 
     public static class Screen
@@ -101,7 +96,6 @@ namespace UnityEngine
 
     public class Camera : Behaviour
     {
-        public float fieldOfView = 60;
     }
 
     public class AudioSource : Behaviour
