@@ -279,14 +279,14 @@ namespace UnityEngine
                 if (pair.Key is Component from && !(from is Transform))
                     CopyFields(from, (Component)pair.Value, map);
             }
-            foreach (Object o in new List<Object>(map.Values))
+            foreach (Object o in map.Values)
             {
                 if (o is MonoBehaviour mb)
                     Added(mb);
             }
         }
 
-        private static GameObject CloneTree(GameObject source, Dictionary<Object, Object> map, Transform parent)
+        private static void CloneTree(GameObject source, Dictionary<Object, Object> map, Transform parent)
         {
             var copy = new GameObject(source.name) { tag = source.tag, active = source.active };
             var to = (RectTransform)copy.transform;
@@ -308,7 +308,6 @@ namespace UnityEngine
             }
             foreach (Transform child in source.transform.children)
                 CloneTree(child.gameObject, map, to);
-            return copy;
         }
 
         private static void CopyFields(Component from, Component to, Dictionary<Object, Object> map)
