@@ -190,6 +190,11 @@ public static class Host
             line = new StringBuilder(go.name + ":");
             Describe(view.ViewObject.transform, line);
             Console.WriteLine(line);
+            if (view is CarsView)
+            {
+                foreach (CarContainerRotate stand in GameObject.FindObjectsOfType<CarContainerRotate>())
+                    Console.WriteLine("car stand turned " + F(stand.transform.localEulerAngles.y) + "°");
+            }
         }
         RCC_CarControllerV3 car = Car();
         if (car == null || RCC_Camera.Instance == null)

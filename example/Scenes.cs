@@ -72,6 +72,7 @@ public static class Scenes
 
         GameObject container = Obj("CarContainer");
         Transform carPos = Obj("CarPos", container).transform;
+        carPos.gameObject.AddComponent<CarContainerRotate>().speed = 30;
         Transform pos1 = Obj("Pos1", container).transform;
         Transform pos2 = Obj("Pos2", container).transform;
         pos1.localPosition = new Vector3(-10, 0, 0);

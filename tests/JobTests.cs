@@ -97,6 +97,7 @@ public class JobTests
         Transform carPos = Obj("CarPos").transform;
         Assert.Equal(1, carPos.childCount);
         Assert.Equal("Car1", carPos.GetChild(0).name);
+        Assert.InRange(carPos.localEulerAngles.y, 1f, 360f);
         Assert.Equal("Car1", Text("txtCarName"));
         Assert.Equal("10000", Text("txtCarCoin"));
         Assert.Equal(new[] { "142", "3500", "4200", "9" }, new[] { Text("txtMaxSpeed"), Text("txtAcc"), Text("txtBrake"), Text("txtMaxFuel") });
