@@ -217,8 +217,8 @@ public class CarsViewPresenter : ViewPresenterMono<CarsViewPresenter, CarsView>
         }
         if (sysTime.Day > PlayerManager.Instance.player.Day)
         {
-            int lostH = 24 - sysTime.Hour;
-            int todayH = sysTime.Hour;
+            int lostH = 24 - PlayerManager.Instance.player.Hour;
+            int todayH = sysTime.Hour + 24 * (sysTime.Day - PlayerManager.Instance.player.Day - 1);
             if (lostH + todayH > 24)
             {
                 return true;

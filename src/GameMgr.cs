@@ -218,6 +218,9 @@ public class GameMgr
 
     public void GameOver()
     {
+        // A run ends once: the water can still be reached while the results show.
+        if (over)
+            return;
         // Set first so that CheckPoint ignores checkpoints reached after the end.
         over = true;
 
@@ -226,10 +229,13 @@ public class GameMgr
 
         RCC_Camera.Instance.enabled = false;
 
-        // The Best fields receive the countdown remaining, not the elapsed time.
-        MapManager.Instance.currentMap.BestMinute = minute;
-        MapManager.Instance.currentMap.BestSecond = second;
-        MapManager.Instance.currentMap.BestMillisecond = millisecond;
+        // The Best fields receive the countdown remaining, not the elapsed time, and only on a win.
+        if (isWin)
+        {
+            MapManager.Instance.currentMap.BestMinute = minute;
+            MapManager.Instance.currentMap.BestSecond = second;
+            MapManager.Instance.currentMap.BestMillisecond = millisecond;
+        }
 
         // Full brake input stops the car while the results panel is shown.
         playerCarControll.brakeInput = 1.0f;

@@ -69,6 +69,7 @@ public class GameView : ViewMono
 				OnSendMessage(ViewEvent.Full, b);
 				break;
 			case btnFullA1:
+			case btnFullA2:
 				OnSendMessage(ViewEvent.Full, b);
 				break;
 			case btnFullW:
@@ -81,6 +82,7 @@ public class GameView : ViewMono
 				OnSendMessage(ViewEvent.Brake, b);
 				break;
 			case btnBrakeA1:
+			case btnBrakeA2:
 				OnSendMessage(ViewEvent.Brake, b);
 				break;
 

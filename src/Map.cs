@@ -28,12 +28,8 @@ public class Map
         }
         set
         {
-            if (bestMinute == 0)
-            {
-                bestMinute = value;
-                PreviewLabs.PlayerPrefs.SetInt(STR_BESTMIN + id, value);
-            }
-            else if (value < bestMinute)
+            bestOrder = bestMinute == 0 && bestSecond == 0 && bestMillisecond == 0 ? -1 : value.CompareTo(bestMinute);
+            if (bestOrder < 0)
             {
                 bestMinute = value;
                 PreviewLabs.PlayerPrefs.SetInt(STR_BESTMIN + id, value);
@@ -49,12 +45,9 @@ public class Map
         }
         set
         {
-            if (bestSecond == 0)
-            {
-                bestSecond = value;
-                PreviewLabs.PlayerPrefs.SetInt(STR_BESTSECOND + id, value);
-            }
-            else if (value < bestSecond)
+            if (bestOrder == 0)
+                bestOrder = value.CompareTo(bestSecond);
+            if (bestOrder < 0)
             {
                 bestSecond = value;
                 PreviewLabs.PlayerPrefs.SetInt(STR_BESTSECOND + id, value);
@@ -70,12 +63,9 @@ public class Map
         }
         set
         {
-            if (bestMillisecond == 0)
-            {
-                bestMillisecond = value;
-                PreviewLabs.PlayerPrefs.SetFloat(STR_BESTMILLISECOND + id, value);
-            }
-            else if (value < bestMillisecond)
+            if (bestOrder == 0)
+                bestOrder = value.CompareTo(bestMillisecond);
+            if (bestOrder < 0)
             {
                 bestMillisecond = value;
                 PreviewLabs.PlayerPrefs.SetFloat(STR_BESTMILLISECOND + id, value);
@@ -148,6 +138,10 @@ public class Map
     private int bestMinute; //最佳时间分钟
     private int bestSecond; //最佳时间秒
     private float bestMillisecond; //最佳时间毫秒
+    // A best time is kept whole, the lowest: set minutes, seconds, then milliseconds, and
+    // bestOrder carries whether the new time is lower (-1), equal so far (0) or higher (1); an
+    // empty record (all 0) takes any time.
+    private int bestOrder;
     private int starNum;//星级数
     private int currentLevel;   //当前等级
     private int maxLevel;   //最大等级

@@ -82,11 +82,11 @@ public class MapView : ViewMono
                 break;
 
             case "btnShare":
-                OnSendMessage(ViewEvent.Rate);
+                OnSendMessage(ViewEvent.Share);
                 break;
 
             case "btnRate":
-                OnSendMessage(ViewEvent.Share);
+                OnSendMessage(ViewEvent.Rate);
                 break;
             case "btn0":
                 OnBtnLevelClick(0);
@@ -179,8 +179,8 @@ public class MapView : ViewMono
 
     public void SetMapBG()
     {
-        int index = (maxLevel - 1) / 10;
-        if(index < Num)
+        int index = (currentLevel - 1) / 10;
+        if(index != Num)
         {
             ImgDict["imgMapbg"].gameObject.SetActive(false);
         }

@@ -55,10 +55,10 @@ public class MenuView : ViewMono {
             OnSendMessage(ViewEvent.Exit);
             break;
 		case btnShare:
-			OnSendMessage(ViewEvent.Rate);
+			OnSendMessage(ViewEvent.Share);
 			break;
 		case btnRate:    
-			OnSendMessage(ViewEvent.Share);
+			OnSendMessage(ViewEvent.Rate);
 			break;
 
         case btnGame1:

@@ -43,7 +43,7 @@ public class OverView : ViewMono
                 OnSendMessage(ViewEvent.Game1);
                 break;
             case "btnGame2":
-                OnSendMessage(ViewEvent.Game1);
+                OnSendMessage(ViewEvent.Game2);
                 break;
             case "btnClose":
                 imgRate.gameObject.SetActive(false);

@@ -44,7 +44,7 @@ public class PauseView : ViewMono
                 OnSendMessage(ViewEvent.Game1);
                 break;
             case "btnGame2":
-                OnSendMessage(ViewEvent.Game1);
+                OnSendMessage(ViewEvent.Game2);
                 break;
         }
         return true;

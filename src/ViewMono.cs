@@ -44,7 +44,7 @@ public class ViewMono : MonoBehaviour
                 var temp = btn;
                 btn.onClick.AddListener(() => { HandButton(temp.gameObject); });
 
-                ButtonDict.Add(btn.name, temp);
+                ButtonDict[btn.name] = temp;
             }
         }
     }
@@ -68,7 +68,7 @@ public class ViewMono : MonoBehaviour
                 {
                     Debug.LogError(" TextDict has key:" + t.name);
                 }
-                TextDict.Add(t.name, t);
+                TextDict[t.name] = t;
             }
         }
     }
@@ -84,7 +84,7 @@ public class ViewMono : MonoBehaviour
                 {
                     Debug.LogError(" ImgDict has key");
                 }
-                ImgDict.Add(img.name, img);
+                ImgDict[img.name] = img;
             }
         }
     }

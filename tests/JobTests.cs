@@ -64,9 +64,9 @@ public class JobTests
     public void J02_MainMenu()
     {
         Start();
-        string sdk = Run("click btnRate; click btnShare; click btnGame1; click btnGame2");
-        Assert.Contains("SDK: open store page " + Own + " to rate", sdk);
-        Assert.Contains("SDK: share store page " + Own, sdk);
+        Assert.Contains("SDK: open store page " + Own + " to rate", Run("click btnRate"));
+        Assert.Contains("SDK: share store page " + Own, Run("click btnShare"));
+        string sdk = Run("click btnGame1; click btnGame2");
         Assert.Equal(2, Count(sdk, "SDK: open store page com.criminalschase.police"));
         Run("click btnMore");
         Assert.Equal("MORE", Text("ShareView/txtTitle"));
@@ -245,9 +245,8 @@ public class JobTests
         Assert.False(On("btn0"));
         Run("click btnPreLevel; click btn1");
         Assert.Equal(2, TheMap.CurrentLevel);
-        string sdk = Run("click btnRate; click btnShare");
-        Assert.Contains("to rate", sdk);
-        Assert.Contains("SDK: share store page", sdk);
+        Assert.Contains("to rate", Run("click btnRate"));
+        Assert.Contains("SDK: share store page", Run("click btnShare"));
         for (int shown = 2; shown <= 4; shown++)
         {
             Run("click PopularizeView/btnClose; click btnBack");
@@ -307,7 +306,31 @@ public class JobTests
     public void J12_Driving()
     {
         Start();
+        System.Action<string> build = Engine.SceneBuilder;
+        Engine.SceneBuilder = scene =>
+        {
+            build(scene);
+            if (scene != "0")
+                return;
+            // The A2 layout's gas and brake, and children that share a name, on the race panel.
+            foreach (string name in new[] { "btnFullA2", "btnBrakeA2", "btnTwice", "btnTwice", "txtTwice", "txtTwice", "imgTwice", "imgTwice" })
+            {
+                var go = new GameObject(name);
+                go.transform.SetParent(Obj("GamePanel").transform, false);
+                if (name.StartsWith("btn"))
+                    go.AddComponent<Button>();
+                else if (name.StartsWith("txt"))
+                    go.AddComponent<Text>();
+                else
+                    go.AddComponent<Image>();
+            }
+        };
         Race();
+        Run("press btnFullA2");
+        Assert.Equal(1, Rcc.gasInput);
+        Run("release btnFullA2; press btnBrakeA2");
+        Assert.Equal((0f, 1f), (Rcc.gasInput, Rcc.brakeInput));
+        Run("release btnBrakeA2");
         Run("press btnFullG");
         Assert.Equal(1, Rcc.gasInput);
         Run("release btnFullG; press btnBrakeG");
@@ -403,6 +426,7 @@ public class JobTests
             Assert.False(On("OverView/btnNext"));
             Assert.Equal(coins, Me.Coins);
             Assert.Equal(1, TheMap.MaxLevel);
+            Assert.Equal((0, 0, 0f), (TheMap.BestMinute, TheMap.BestSecond, TheMap.BestMillisecond));
         }
     }
 
@@ -426,7 +450,8 @@ public class JobTests
         string sdk = Run("click btnPause; click btnRank; click btnLevel; click btnGame1; click btnGame2; click btnSound; click btnBlur");
         Assert.Contains("SDK: show leaderboard 1 with score 1", sdk);
         Assert.Contains("SDK: show achievements for level 1", sdk);
-        Assert.Equal(2, Count(sdk, "SDK: open store page com.highway.speed.fast.car.race"));
+        Assert.Equal(1, Count(sdk, "SDK: open store page com.highway.speed.fast.car.race"));
+        Assert.Contains("SDK: open store page com.fast.racer.cars", sdk);
         Assert.True(SetManager.Instance.SoundMute && SoundManager.Instance.musicAudioCSource.mute);
         Assert.True(SetManager.Instance.Blur);
         GamePlay play = GamePlay.Instance;
@@ -454,7 +479,8 @@ public class JobTests
         Assert.Contains("SDK: share store page " + Own, sdk);
         Assert.Contains("SDK: show leaderboard 1 with score 2", sdk);
         Assert.Contains("SDK: show achievements for level 2", sdk);
-        Assert.Equal(2, Count(sdk, "SDK: open store page com.fast.speed.drift.racer.car"));
+        Assert.Equal(1, Count(sdk, "SDK: open store page com.fast.speed.drift.racer.car"));
+        Assert.Contains("SDK: open store page com.highway.speed.fast.car.race", sdk);
         Assert.False(Shown("imgRate"));
         Run("click OverView/btnNext");
         Assert.True(Shown("GamePanel"));

@@ -119,7 +119,7 @@ public class RuleTests
         Start();
         Race();
         int coins = Me.Coins;
-        Run("touch CheckPoint1; touch CheckPoint2; ground Grass; wait 31");
+        Run("touch CheckPoint1; touch CheckPoint2; ground Grass; wait 31; touch Water");
         Assert.Equal(coins + 1000, Me.Coins);
         Assert.Equal(("Victory", "1000"), (Text("OverView/txtTitle"), Text("txtCoins")));
         Assert.Equal(coins + 1000, PreviewLabs.PlayerPrefs.GetInt(Player.STR_COINS, 0));
@@ -157,8 +157,11 @@ public class RuleTests
         Map map = TheMap;
         (map.BestMinute, map.BestSecond, map.BestMillisecond) = (1, 20, 0.5f);
         (map.BestMinute, map.BestSecond, map.BestMillisecond) = (2, 30, 0.7f);
+        (map.BestMinute, map.BestSecond, map.BestMillisecond) = (1, 30, 0.2f);
         Assert.Equal((1, 20, 0.5f), (map.BestMinute, map.BestSecond, map.BestMillisecond));
         (map.BestMinute, map.BestSecond, map.BestMillisecond) = (0, 10, 0.2f);
+        Assert.Equal((0, 10, 0.2f), (map.BestMinute, map.BestSecond, map.BestMillisecond));
+        (map.BestMinute, map.BestSecond, map.BestMillisecond) = (1, 5, 0.1f);
         Assert.Equal((0, 10, 0.2f), (map.BestMinute, map.BestSecond, map.BestMillisecond));
         Assert.Equal(10, PreviewLabs.PlayerPrefs.GetInt(Map.STR_BESTSECOND + 0, -1));
     }
@@ -223,6 +226,8 @@ public class RuleTests
             Assert.Equal(left - 1, Seconds(Text("txtSign" + day)));
             Run("click btnSignClose");
         }
+        SignedAgo(90000, 1);
+        Assert.True(CarsViewPresenter.Instance.CheckTime());
     }
 
     [Fact]
