@@ -210,7 +210,7 @@ public static class Scenes
     }
 
     /// <summary>The prefix names the component: btn a Button, txt a Text, img an Image.</summary>
-    private static GameObject Make(string name, GameObject parent)
+    public static GameObject Make(string name, GameObject parent)
     {
         GameObject go = Obj(name, parent);
         if (name.StartsWith("btn"))

@@ -314,16 +314,7 @@ public class JobTests
                 return;
             // The A2 layout's gas and brake, and children that share a name, on the race panel.
             foreach (string name in new[] { "btnFullA2", "btnBrakeA2", "btnTwice", "btnTwice", "txtTwice", "txtTwice", "imgTwice", "imgTwice" })
-            {
-                var go = new GameObject(name);
-                go.transform.SetParent(Obj("GamePanel").transform, false);
-                if (name.StartsWith("btn"))
-                    go.AddComponent<Button>();
-                else if (name.StartsWith("txt"))
-                    go.AddComponent<Text>();
-                else
-                    go.AddComponent<Image>();
-            }
+                Scenes.Make(name, Obj("GamePanel"));
         };
         Race();
         Run("press btnFullA2");
