@@ -161,7 +161,7 @@ public static class Host
 
     private static RCC_CarControllerV3 Car()
     {
-        RCC_CarControllerV3 car = GameMgr.Instance == null ? null : GameMgr.Instance.playerCarControll;
+        RCC_CarControllerV3 car = GameMgr.Instance == null ? null : GameMgr.Instance.playerCarController;
         return car != null ? car : null;
     }
 
@@ -175,9 +175,9 @@ public static class Host
         if (Time.timeScale != 1)
             line.Append(", time x" + F(Time.timeScale));
         SoundManager sound = SoundManager.Instance;
-        if (sound != null && sound.musicAudioCSource != null)
+        if (sound != null && sound.musicAudioSource != null)
         {
-            AudioSource music = sound.musicAudioCSource;
+            AudioSource music = sound.musicAudioSource;
             string state = !music.enabled || !music.isPlaying ? "stopped" : music.mute ? "muted" : "playing";
             line.Append(", music " + (music.clip != null ? music.clip.name : "none") + " " + state + " vol " + F(music.volume));
         }

@@ -123,7 +123,7 @@ public class CarsView : ViewMono
             if (value)
 			{
 				btnBuyCarRct.localPosition = new Vector3(btnBuyCarPos.x, btnBuyCarPos.y - 200f, btnBuyCarPos.z );
-				UIAnimation.Instance.TransfromPosition(btnBuyCarRct, btnBuyCarRct.localPosition, btnBuyCarPos, 0.3f);
+				UIAnimation.Instance.TransformPosition(btnBuyCarRct, btnBuyCarRct.localPosition, btnBuyCarPos, 0.3f);
 				objLock.gameObject.SetActive( true );
 			}
 			else
@@ -267,8 +267,8 @@ public class CarsView : ViewMono
 			go.transform.parent = Pos2;
 			go.transform.localScale = Vector3.one;
 
-			StartCoroutine( TransfromPos(CurrCarObj.transform, CarPos.position, Pos1.position, 0.3f, true, false ));
-			StartCoroutine( TransfromPos(go.transform, Pos2.position, CarPos.position, 0.3f, false, true ));
+			StartCoroutine( TransformPos(CurrCarObj.transform, CarPos.position, Pos1.position, 0.3f, true, false ));
+			StartCoroutine( TransformPos(go.transform, Pos2.position, CarPos.position, 0.3f, false, true ));
 
 		}
 		else
@@ -278,14 +278,14 @@ public class CarsView : ViewMono
 			go.transform.parent = Pos1;
 			go.transform.localScale = Vector3.one;
 
-			StartCoroutine( TransfromPos(CurrCarObj.transform, CarPos.position, Pos2.position, 0.3f, true, false ));
-			StartCoroutine( TransfromPos(go.transform, Pos1.position, CarPos.position, 0.3f, false, true ));
+			StartCoroutine( TransformPos(CurrCarObj.transform, CarPos.position, Pos2.position, 0.3f, true, false ));
+			StartCoroutine( TransformPos(go.transform, Pos1.position, CarPos.position, 0.3f, false, true ));
 		}
 
 		return go;
 	}
 
-	IEnumerator TransfromPos(Transform obj, Vector3 from, Vector3 to, float time, bool hide, bool setParent)
+	IEnumerator TransformPos(Transform obj, Vector3 from, Vector3 to, float time, bool hide, bool setParent)
 	{
 		float timer = 0f;
 		while(timer < time)
@@ -333,8 +333,8 @@ public class CarsView : ViewMono
 
         TextDict[txtCarCoin].text = car.price.ToString();
 
-        UIAnimation.Instance.TransfromPosition(imgLevelRct, imgLevelRct.localPosition, imgLevelPos, 0.3f);
-        UIAnimation.Instance.TransfromPosition(txtCarNameRct, txtCarNameRct.localPosition, txtCarNamePos, 0.3f);
+        UIAnimation.Instance.TransformPosition(imgLevelRct, imgLevelRct.localPosition, imgLevelPos, 0.3f);
+        UIAnimation.Instance.TransformPosition(txtCarNameRct, txtCarNameRct.localPosition, txtCarNamePos, 0.3f);
 
         UpdateTextCarInfo( car );
 
@@ -378,12 +378,12 @@ public class CarsView : ViewMono
         ImgDict["imgSign"].gameObject.SetActive(false);
 
         btnNextRct.localPosition = new Vector3(btnNextPos.x + 100, btnNextPos.y, btnNextPos.z);
-        UIAnimation.Instance.TransfromPosition(btnNextRct, btnNextRct.localPosition, btnNextPos, 0.2f);
+        UIAnimation.Instance.TransformPosition(btnNextRct, btnNextRct.localPosition, btnNextPos, 0.2f);
 
         Vector3 imgCarInfoFromPos = new Vector3(imgCarInfoPos.x - 100, imgCarInfoPos.y, imgCarInfoPos.z);
         Vector3 imgCarInfoToPos = new Vector3(imgCarInfoPos.x + 50, imgCarInfoPos.y, imgCarInfoPos.z);
-        UIAnimation.Instance.TransfromPosition(imgCarInfoRct, imgCarInfoFromPos, imgCarInfoToPos, 0.2f);
-        UIAnimation.Instance.TransfromPosition(imgCarInfoRct, imgCarInfoToPos, imgCarInfoPos, 0.2f, 0.3f);
+        UIAnimation.Instance.TransformPosition(imgCarInfoRct, imgCarInfoFromPos, imgCarInfoToPos, 0.2f);
+        UIAnimation.Instance.TransformPosition(imgCarInfoRct, imgCarInfoToPos, imgCarInfoPos, 0.2f, 0.3f);
 
     }
 

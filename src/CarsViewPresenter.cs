@@ -12,7 +12,7 @@ public class CarsViewPresenter : ViewPresenterMono<CarsViewPresenter, CarsView>
         GameMgr.Instance.GameState = GameState.CARSSELECT;
         ShowCurrCar();
         UpdateCoin();
-        if (SoundManager.Instance != null && SoundManager.Instance.musicAudioCSource.clip.name != "BGM0")
+        if (SoundManager.Instance != null && SoundManager.Instance.musicAudioSource.clip.name != "BGM0")
             SoundManager.Instance.PlayBGM("BGM0");
         GameMgr.Instance.menuBack = true;
         if (!GameMgr.Instance.isShowSign)
@@ -63,7 +63,7 @@ public class CarsViewPresenter : ViewPresenterMono<CarsViewPresenter, CarsView>
                 GameManager.ShowAchievementsRequested(MapManager.Instance.currentMap.MaxLevel);
                 break;
             case ViewEvent.Set:
-                ViewPresenterMono<SetViewPresenter, SetView>.Instance.ShowSeting();
+                ViewPresenterMono<SetViewPresenter, SetView>.Instance.ShowSetting();
                 SoundManager.Instance.PlayAudio("click");
                 break;
             case ViewEvent.Game1:

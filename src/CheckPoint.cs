@@ -4,7 +4,7 @@ public class CheckPoint : MonoBehaviour
 {
     private void OnTriggerEnter(Collider col)
     {
-        if (col.transform.root.gameObject == GameMgr.Instance.playerCarControll.gameObject)
+        if (col.transform.root.gameObject == GameMgr.Instance.playerCarController.gameObject)
         {
             GameMgr.Instance.CheckPoint();
             Destroy(gameObject);

@@ -13,7 +13,7 @@ public class GameInterfaceImp : GameInterface
         {
             GameMgr.Instance.GamePause(true);
             ViewPresenterMono<OverViewPresenter, OverView>.Instance.HidePanel();
-            GameMgr.Instance.CotinueGame();
+            GameMgr.Instance.ContinueGame();
         }
         else
         {

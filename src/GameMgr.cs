@@ -4,7 +4,7 @@
  * enables driving. Each frame GameUpdate counts the countdown down, runs the nitro boost (drain,
  * camera shake, FOV, refill while drifting) and ends the run when the car stays off the road.
  * CheckPoint refills the countdown and, on the last checkpoint, marks a win and advances the map's
- * level, while GameOver shows the results panel and pays coins. playerCarControll must be assigned
+ * level, while GameOver shows the results panel and pays coins. playerCarController must be assigned
  * before any of these run.
  */
 using UnityEngine;
@@ -19,7 +19,7 @@ public class GameMgr
 
     public bool isWin;
 
-    public RCC_CarControllerV3 playerCarControll;
+    public RCC_CarControllerV3 playerCarController;
 
     public bool useFull;
     /// <summary>
@@ -36,7 +36,7 @@ public class GameMgr
     /// <summary>
     /// Base engine RPM taken in InitPlayer and put back when the reserve runs out.
     /// </summary>
-    public float maxEngingeRPM;
+    public float maxEngineRPM;
     public float cameraMaxFov;
 
     private float useFullTime;
@@ -72,7 +72,7 @@ public class GameMgr
     /// <summary>
     /// Set when the current map has no best time recorded yet.
     /// </summary>
-    private bool mapFrist;
+    private bool mapFirst;
     public bool menuBack = true;
     private float timer = 1;
 
@@ -116,14 +116,14 @@ public class GameMgr
 
         if (MapManager.Instance.currentMap.BestSecond == 0 && MapManager.Instance.currentMap.BestMillisecond == 0f && MapManager.Instance.currentMap.BestMinute == 0)
         {
-            mapFrist = true;
+            mapFirst = true;
         }
         PoolManager.Instance.InitAllPool();
 
         // The body is made dynamic, but the controller stays disabled until GameStart.
-        playerCarControll.rigid.isKinematic = false;
+        playerCarController.rigid.isKinematic = false;
 
-        playerCarControll.enabled = false;
+        playerCarController.enabled = false;
 
         // Cached for UseFull and PlayerUseFull, which toggle the blur, so LoadMaps has to run
         // before the boost is used.
@@ -142,31 +142,31 @@ public class GameMgr
 
         // Stats come from the car's current upgrade levels; the boost adds to them, and the
         // empty-reserve branch of PlayerUseFull restores them from the same source.
-        playerCarControll.maxspeed = CarManager.Instance.currentCar.CurrentMaxSpeed;
+        playerCarController.maxspeed = CarManager.Instance.currentCar.CurrentMaxSpeed;
 
-        playerCarControll.brakeTorque = CarManager.Instance.currentCar.CurrentBrake;
+        playerCarController.brakeTorque = CarManager.Instance.currentCar.CurrentBrake;
 
-        playerCarControll.engineTorque = CarManager.Instance.currentCar.CurrentAcc;
+        playerCarController.engineTorque = CarManager.Instance.currentCar.CurrentAcc;
 
-        playerCarControll.semiAutomaticGear = true;
+        playerCarController.semiAutomaticGear = true;
 
         // Must be read while no boost is active, since UseFull raises maxEngineRPM.
-        maxEngingeRPM = playerCarControll.maxEngineRPM;
+        maxEngineRPM = playerCarController.maxEngineRPM;
 
-        PlayCarHead = playerCarControll.carHead;
+        PlayCarHead = playerCarController.carHead;
 
         ViewPresenterMono<PauseViewPresenter, PauseView>.Instance.SetController();
 
         ViewPresenterMono<PauseViewPresenter, PauseView>.Instance.SetCamera();
 
-        // Kinematic holds the car still; CotinueGame turns its physics back on.
-        playerCarControll.rigid.isKinematic = true;
+        // Kinematic holds the car still; ContinueGame turns its physics back on.
+        playerCarController.rigid.isKinematic = true;
 
-        InputSystem.inputSystem.carController = playerCarControll;
+        InputSystem.inputSystem.carController = playerCarController;
 
-        RCC_Camera.Instance.playerCar = playerCarControll.transform;
+        RCC_Camera.Instance.playerCar = playerCarController.transform;
 
-        AngleOfView angle = playerCarControll.GetComponent<AngleOfView>();
+        AngleOfView angle = playerCarController.GetComponent<AngleOfView>();
         RCC_Camera.Instance.height = angle.hig;
         RCC_Camera.Instance.distance = angle.dis;
     }
@@ -175,7 +175,7 @@ public class GameMgr
     {
         start = true;
         RCC_Camera.Instance.cam.enabled = true;
-        playerCarControll.enabled = true;
+        playerCarController.enabled = true;
     }
 
     public void GameUpdate()
@@ -238,7 +238,7 @@ public class GameMgr
         }
 
         // Full brake input stops the car while the results panel is shown.
-        playerCarControll.brakeInput = 1.0f;
+        playerCarController.brakeInput = 1.0f;
 
         ViewPresenterMono<GameViewPresenter, GameView>.Instance.HidePanel();
         InputSystem.inputSystem.enabled = false;
@@ -266,11 +266,11 @@ public class GameMgr
     /// Reactivates the GamePlay object and the car's physics, and clears over so CheckPoint counts
     /// again.
     /// </summary>
-    public void CotinueGame()
+    public void ContinueGame()
     {
         GamePlay.Instance.gameObject.SetActive(true);
         over = false;
-        playerCarControll.rigid.isKinematic = false;
+        playerCarController.rigid.isKinematic = false;
     }
 
     private void PlayerUseFull()
@@ -279,7 +279,7 @@ public class GameMgr
         {
             if (fullTime > 0)
             {
-                if (playerCarControll.RearLeftWheelCollider.isGrounded && playerCarControll.CurrentSpeed > 100 && RCC_Camera.Instance.cameraMode == RCC_Camera.CameraMode.TPS)
+                if (playerCarController.RearLeftWheelCollider.isGrounded && playerCarController.CurrentSpeed > 100 && RCC_Camera.Instance.cameraMode == RCC_Camera.CameraMode.TPS)
                 {
                     // t ramps from 0 to 1 over half a second to fade the shake in; the pitch
                     // offset is random in [-0.3, 0.1] times the boost level and t, then scaled by
@@ -288,7 +288,7 @@ public class GameMgr
                     t += Time.deltaTime * 2;
                     t = Mathf.Clamp01(t);
                     temp2.x = UnityEngine.Random.Range(-0.3f * decliningrate, 0.1f * decliningrate) * t;
-                    RCC_Camera.Instance.cam.transform.localEulerAngles = temp2 * playerCarControll.CurrentSpeed / playerCarControll.maxspeed;
+                    RCC_Camera.Instance.cam.transform.localEulerAngles = temp2 * playerCarController.CurrentSpeed / playerCarController.maxspeed;
                 }
                 useFullTime += Time.deltaTime;
                 // Drain is 1.5 units per second at level 1 and 3 at level 2.
@@ -307,16 +307,16 @@ public class GameMgr
                 useFull = false;
                 rbe.enabled = false;
                 decliningrate = 0;
-                playerCarControll.maxspeed = CarManager.Instance.currentCar.CurrentMaxSpeed;
-                playerCarControll.engineTorque = CarManager.Instance.currentCar.CurrentAcc;
-                playerCarControll.brakeTorque = CarManager.Instance.currentCar.CurrentBrake;
-                playerCarControll.maxEngineRPM = maxEngingeRPM;
+                playerCarController.maxspeed = CarManager.Instance.currentCar.CurrentMaxSpeed;
+                playerCarController.engineTorque = CarManager.Instance.currentCar.CurrentAcc;
+                playerCarController.brakeTorque = CarManager.Instance.currentCar.CurrentBrake;
+                playerCarController.maxEngineRPM = maxEngineRPM;
                 // Returns speedf to 150 from the 100 that UseFull sets.
                 RCC_Camera.Instance.speedf = 150;
-                playerCarControll.Flame1.SetActive(false);
-                playerCarControll.Flame2.SetActive(false);
+                playerCarController.Flame1.SetActive(false);
+                playerCarController.Flame2.SetActive(false);
                 useFullTime = 0;
-                playerCarControll.NOSSound.Stop();
+                playerCarController.NOSSound.Stop();
             }
         }
         else
@@ -325,7 +325,7 @@ public class GameMgr
             RCC_Camera.Instance.maximumFOV = Mathf.Lerp(RCC_Camera.Instance.maximumFOV, 70, Time.deltaTime * 5);
             // Drifting refills 2 units per second; the limit is tested before adding, so the
             // reserve can end slightly above 30, and a reserve already above 30 does not refill.
-            if (playerCarControll.driftingNow && fullTime < 30)
+            if (playerCarController.driftingNow && fullTime < 30)
             {
                 fullTime = fullTime + Time.deltaTime * 2;
             }
@@ -347,20 +347,20 @@ public class GameMgr
     /// </summary>
     private bool CheckPlay()
     {
-        if (playerCarControll.allWheelColliders[0].HitGameObject == null
-            && playerCarControll.allWheelColliders[1].HitGameObject == null
-            && playerCarControll.allWheelColliders[2].HitGameObject == null
-            && playerCarControll.allWheelColliders[3].HitGameObject == null)
+        if (playerCarController.allWheelColliders[0].HitGameObject == null
+            && playerCarController.allWheelColliders[1].HitGameObject == null
+            && playerCarController.allWheelColliders[2].HitGameObject == null
+            && playerCarController.allWheelColliders[3].HitGameObject == null)
         {
             leavetimer = 0;
             return true;
         }
 
 
-        if ((playerCarControll.allWheelColliders[0].HitGameObject != null && playerCarControll.allWheelColliders[0].HitGameObject.transform.parent.gameObject == RoadGameObject)
-            || (playerCarControll.allWheelColliders[1].HitGameObject != null && playerCarControll.allWheelColliders[1].HitGameObject.transform.parent.gameObject == RoadGameObject)
-            || (playerCarControll.allWheelColliders[2].HitGameObject != null && playerCarControll.allWheelColliders[2].HitGameObject.transform.parent.gameObject == RoadGameObject)
-            || (playerCarControll.allWheelColliders[3].HitGameObject != null && playerCarControll.allWheelColliders[3].HitGameObject.transform.parent.gameObject == RoadGameObject)
+        if ((playerCarController.allWheelColliders[0].HitGameObject != null && playerCarController.allWheelColliders[0].HitGameObject.transform.parent.gameObject == RoadGameObject)
+            || (playerCarController.allWheelColliders[1].HitGameObject != null && playerCarController.allWheelColliders[1].HitGameObject.transform.parent.gameObject == RoadGameObject)
+            || (playerCarController.allWheelColliders[2].HitGameObject != null && playerCarController.allWheelColliders[2].HitGameObject.transform.parent.gameObject == RoadGameObject)
+            || (playerCarController.allWheelColliders[3].HitGameObject != null && playerCarController.allWheelColliders[3].HitGameObject.transform.parent.gameObject == RoadGameObject)
             )
         {
             leavetimer = 0;
@@ -376,22 +376,22 @@ public class GameMgr
     /// </summary>
     public void ChangeGear(bool isUp)
     {
-        if (!playerCarControll.automaticGear)
+        if (!playerCarController.automaticGear)
         {
-            if (playerCarControll.currentGear < playerCarControll.totalGears - 1 && !playerCarControll.changingGear && isUp)
+            if (playerCarController.currentGear < playerCarController.totalGears - 1 && !playerCarController.changingGear && isUp)
             {
-                if (playerCarControll.direction != -1)
+                if (playerCarController.direction != -1)
                 {
-                    playerCarControll.StartCoroutine("ChangingGear", playerCarControll.currentGear + 1);
+                    playerCarController.StartCoroutine("ChangingGear", playerCarController.currentGear + 1);
                 }
                 else
                 {
-                    playerCarControll.StartCoroutine("ChangingGear", 0);
+                    playerCarController.StartCoroutine("ChangingGear", 0);
                 }
             }
-            if (playerCarControll.currentGear >= 0 && !isUp)
+            if (playerCarController.currentGear >= 0 && !isUp)
             {
-                playerCarControll.StartCoroutine("ChangingGear", playerCarControll.currentGear - 1);
+                playerCarController.StartCoroutine("ChangingGear", playerCarController.currentGear - 1);
             }
         }
     }
@@ -472,16 +472,16 @@ public class GameMgr
         if (SetManager.Instance.Blur)
             rbe.enabled = true;
 
-        playerCarControll.NOSSound.volume = SetManager.Instance.SoundVolume;
-        playerCarControll.NOSSound.Play();
+        playerCarController.NOSSound.volume = SetManager.Instance.SoundVolume;
+        playerCarController.NOSSound.Play();
         if (decliningrate == 0)
         {
             decliningrate++;
-            playerCarControll.maxspeed += 20;
-            playerCarControll.maxEngineRPM += 1000;
-            playerCarControll.engineTorque += 3000;
-            playerCarControll.brakeTorque += 2000;
-            playerCarControll.Flame2.SetActive(true);
+            playerCarController.maxspeed += 20;
+            playerCarController.maxEngineRPM += 1000;
+            playerCarController.engineTorque += 3000;
+            playerCarController.brakeTorque += 2000;
+            playerCarController.Flame2.SetActive(true);
             cameraMaxFov = 75;
             RCC_Camera.Instance.speedf = 100;
             SoundManager.Instance.PlayAudio("Nos1");
@@ -489,11 +489,11 @@ public class GameMgr
         else if (decliningrate == 1)
         {
             decliningrate++;
-            playerCarControll.maxspeed += 20;
-            playerCarControll.maxEngineRPM += 1000;
-            playerCarControll.engineTorque += 3000;
-            playerCarControll.brakeTorque += 2000;
-            playerCarControll.Flame1.SetActive(true);
+            playerCarController.maxspeed += 20;
+            playerCarController.maxEngineRPM += 1000;
+            playerCarController.engineTorque += 3000;
+            playerCarController.brakeTorque += 2000;
+            playerCarController.Flame1.SetActive(true);
             cameraMaxFov = 90;
             SoundManager.Instance.PlayAudio("Nos2");
         }

@@ -32,7 +32,7 @@ public class GamePlay : MonoBehaviour
         GameObject car = Instantiate(GameContext.gameContext.prefabs[CarManager.Instance.currentCar.id]);
         car.transform.position = level.spawnPoint.position;
         car.transform.rotation = level.spawnPoint.rotation;
-        GameMgr.Instance.playerCarControll = car.GetComponent<RCC_CarControllerV3>();
+        GameMgr.Instance.playerCarController = car.GetComponent<RCC_CarControllerV3>();
 
         GameMgr.Instance.InitPlayer();
         GameMgr.Instance.LoadMaps();

@@ -92,14 +92,14 @@ public class GameViewPresenter : ViewPresenterMono<GameViewPresenter, GameView>
     /// </summary>
 	public void ChangeGear(float f)
     {
-        GameMgr.Instance.playerCarControll.semiAutomaticGear = true;
+        GameMgr.Instance.playerCarController.semiAutomaticGear = true;
         if (f == 1)
         {
-            GameMgr.Instance.playerCarControll.StartCoroutine("ChangingGear", -1);
+            GameMgr.Instance.playerCarController.StartCoroutine("ChangingGear", -1);
         }
         else
         {
-            GameMgr.Instance.playerCarControll.StartCoroutine("ChangingGear", 0);
+            GameMgr.Instance.playerCarController.StartCoroutine("ChangingGear", 0);
         }
     }
     void ChangeGear(bool b)
@@ -120,10 +120,10 @@ public class GameViewPresenter : ViewPresenterMono<GameViewPresenter, GameView>
     }
     void PositionChange()
     {
-        if (GameMgr.Instance.playerCarControll.CurrentSpeed > 5f)
+        if (GameMgr.Instance.playerCarController.CurrentSpeed > 5f)
             return;
-        Vector3 pos = GameMgr.Instance.playerCarControll.transform.position + Vector3.up * 2;
-        GameMgr.Instance.playerCarControll.transform.position = pos;
-        GameMgr.Instance.playerCarControll.transform.eulerAngles = Vector3.zero;
+        Vector3 pos = GameMgr.Instance.playerCarController.transform.position + Vector3.up * 2;
+        GameMgr.Instance.playerCarController.transform.position = pos;
+        GameMgr.Instance.playerCarController.transform.eulerAngles = Vector3.zero;
     }
 }

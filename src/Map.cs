@@ -118,14 +118,14 @@ public class Map
         set
         {
             maxLevel = value;
-            PreviewLabs.PlayerPrefs.SetInt(STR_MAXXLEVEL + id, value);
+            PreviewLabs.PlayerPrefs.SetInt(STR_MAXLEVEL + id, value);
         }
     }
 
 
     //获取存储键值
     public const string STR_MAPLOCKED = "STR_MAPLOCKED";    //是否上锁
-    public const string STR_MAXXLEVEL = "STR_MAXXLEVEL";    //地图最大等级
+    public const string STR_MAXLEVEL = "STR_MAXXLEVEL";    //地图最大等级
     public const string STR_BESTMIN = "STR_BESTMIN";    //最佳时间
     public const string STR_BESTSECOND = "STR_BESTSECOND";
     public const string STR_BESTMILLISECOND = "STR_BESTMILLISECOND";
@@ -152,7 +152,7 @@ public class Map
         //配置信息 默认值
         locked = PreviewLabs.PlayerPrefs.GetBool(STR_MAPLOCKED + id, true);
         starNum = PreviewLabs.PlayerPrefs.GetInt(STR_STAR + id, 0);
-        maxLevel = PreviewLabs.PlayerPrefs.GetInt(STR_MAXXLEVEL + id, 1);
+        maxLevel = PreviewLabs.PlayerPrefs.GetInt(STR_MAXLEVEL + id, 1);
         bestMinute = PreviewLabs.PlayerPrefs.GetInt(STR_BESTMIN + id, 0);
         bestSecond = PreviewLabs.PlayerPrefs.GetInt(STR_BESTSECOND + id, 0);
         bestMillisecond = PreviewLabs.PlayerPrefs.GetFloat(STR_BESTMILLISECOND + id, 0);

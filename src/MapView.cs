@@ -138,8 +138,8 @@ public class MapView : ViewMono
         maxLevel = currentMap.MaxLevel;
         currentLevel = currentMap.CurrentLevel;
 
-        Vector3 formPos = new Vector3(imgSelectGameLevelPos.x + Screen.width, imgSelectGameLevelPos.y, imgSelectGameLevelPos.z);
-        UIAnimation.Instance.TransfromPosition(imgSelectGameLevelRct, formPos, imgSelectGameLevelPos, 0.3f, 0f, false);
+        Vector3 fromPos = new Vector3(imgSelectGameLevelPos.x + Screen.width, imgSelectGameLevelPos.y, imgSelectGameLevelPos.z);
+        UIAnimation.Instance.TransformPosition(imgSelectGameLevelRct, fromPos, imgSelectGameLevelPos, 0.3f, 0f, false);
         
         Num = (currentMap.MaxLevel - 1) / 10;
         UpdateLevel();

@@ -34,7 +34,7 @@ public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter, PauseVie
                 audios = null;
                 // The engine source is switched off after the blanket re-enable, so it stays
                 // silent through the load.
-                GameMgr.Instance.playerCarControll.engineSoundOn.enabled = false;
+                GameMgr.Instance.playerCarController.engineSoundOn.enabled = false;
                 LoadScene(b);
                 break;
             case ViewEvent.Resume:
@@ -157,7 +157,7 @@ public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter, PauseVie
     {
         base.HidePanel();
         SoundManager.Instance.BGMVolume = SetManager.Instance.MusicVolume;
-        GameMgr.Instance.playerCarControll.engineSoundOn.enabled = true;
+        GameMgr.Instance.playerCarController.engineSoundOn.enabled = true;
         audios = FindObjectsOfType<AudioSource>();
         for (int i = 0; i < audios.Length; i++)
         {

@@ -3,13 +3,13 @@ using UnityEngine;
 public class Player
 {
     public const string STR_COINS = "STR_COINS";    //金币
-    public const string STR_SGIN = "STR_SGIN";      //签到天数
+    public const string STR_SIGN = "STR_SGIN";      //签到天数
     public const string STR_YEAR = "STR_YEAR";      //签到年
     public const string STR_MOU = "STR_MOU";        //签到月
     public const string STR_DAY = "STR_DAY";        //签到日
     public const string STR_HOU = "STR_HOU";        //签到时
     public const string STR_MIN = "STR_MIN";        //签到分
-    public const string STR_SCE = "STR_SCE";        //签到秒
+    public const string STR_SEC = "STR_SCE";        //签到秒
 
     public Car car;     //当前汽车的属性
     public int curLevel = 1;      //当前关卡
@@ -29,13 +29,13 @@ public class Player
     {
         //读取保存的金币及签到时间
         coins = PreviewLabs.PlayerPrefs.GetInt(STR_COINS, 1000);
-        signDay = PreviewLabs.PlayerPrefs.GetInt(STR_SGIN, 0);
+        signDay = PreviewLabs.PlayerPrefs.GetInt(STR_SIGN, 0);
         year = PreviewLabs.PlayerPrefs.GetInt(STR_YEAR, 2017);
         month = PreviewLabs.PlayerPrefs.GetInt(STR_MOU, 7);
         day = PreviewLabs.PlayerPrefs.GetInt(STR_DAY, 31);
         hour = PreviewLabs.PlayerPrefs.GetInt(STR_HOU, 15);
         minute = PreviewLabs.PlayerPrefs.GetInt(STR_MIN, 17);
-        second = PreviewLabs.PlayerPrefs.GetInt(STR_SCE, 0);
+        second = PreviewLabs.PlayerPrefs.GetInt(STR_SEC, 0);
     }
 
     public int SignDay
@@ -48,7 +48,7 @@ public class Player
         set
         {
             signDay = value;
-            PreviewLabs.PlayerPrefs.SetInt(STR_SGIN, value);
+            PreviewLabs.PlayerPrefs.SetInt(STR_SIGN, value);
         }
     }
     public int Year
@@ -126,7 +126,7 @@ public class Player
         set
         {
             second = value;
-            PreviewLabs.PlayerPrefs.SetInt(STR_SCE, second);
+            PreviewLabs.PlayerPrefs.SetInt(STR_SEC, second);
         }
     }
     public int Coins

@@ -11,7 +11,7 @@ public class Set
     public const string STR_SOUND_VOLUME = "STR_SOUND_VOLUME";//游戏音效音量
     public const string STR_RATENUM = "STR_RATENUM";//游戏点击次数
 
-    public bool isFrist;
+    public bool isFirst;
     private bool mute; //是否静音
     private bool blur;//模糊
     private int rateNum;//评价

@@ -106,11 +106,11 @@ public class SetView : ViewMono
     /// <summary>
     /// 更新模糊设置
     /// </summary>
-    public void UpdateBulr(string str)
+    public void UpdateBlur(string str)
     {
         TextDict[txtBlur].text = str;
     }
-    public void UpdateBulr(bool b)
+    public void UpdateBlur(bool b)
     {
         ImgDict["imgBlur"].gameObject.SetActive(b);
     }
@@ -121,7 +121,7 @@ public class SetView : ViewMono
     }
 
     void MusicSliderValueChange(float f) {
-       SoundManager.Instance.musicAudioCSource.volume = f;
+       SoundManager.Instance.musicAudioSource.volume = f;
     }
 
     void SoundSliderValueChange(float f)

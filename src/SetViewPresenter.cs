@@ -1,5 +1,5 @@
 /*
- * Backs the settings window. ShowSeting opens it and copies every stored SetManager value into its
+ * Backs the settings window. ShowSetting opens it and copies every stored SetManager value into its
  * toggles, dropdowns and sliders, and Execute writes the user's changes back into SetManager.
  * Sound and Blur flip the stored flag and redraw the toggle, while camera, control and volume
  * events only store the value for later readers of SetManager to apply.
@@ -28,7 +28,7 @@ public class SetViewPresenter : ViewPresenterMono<SetViewPresenter, SetView>
                 break;
             case ViewEvent.Blur:
                 SetManager.Instance.Blur = !SetManager.Instance.Blur;
-                ViewComponent.UpdateBulr(SetManager.Instance.Blur);
+                ViewComponent.UpdateBlur(SetManager.Instance.Blur);
                 break;
      
             case ViewEvent.CameraChange:
@@ -50,11 +50,11 @@ public class SetViewPresenter : ViewPresenterMono<SetViewPresenter, SetView>
         }
     }
 
-    public void ShowSeting()
+    public void ShowSetting()
     {
         ViewComponent.ShowSetWindow();
         ViewComponent.UpdateSound(!SetManager.Instance.SoundMute);
-        ViewComponent.UpdateBulr(SetManager.Instance.Blur);
+        ViewComponent.UpdateBlur(SetManager.Instance.Blur);
         // Dropdowns use the same int indexes that the camera and control events carry, so the
         // window opens showing the stored choice.
         ViewComponent.dropCamera.value = SetManager.Instance.CameraType;

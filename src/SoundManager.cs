@@ -8,13 +8,13 @@ using UnityEngine;
 public class SoundManager : MonoBehaviour
 {
     public static SoundManager Instance;
-    public AudioSource musicAudioCSource;
+    public AudioSource musicAudioSource;
     public AudioSource btnAudioSource;
 
     public float BGMVolume
     {
-        get { return musicAudioCSource.volume; }
-        set { musicAudioCSource.volume = value; }
+        get { return musicAudioSource.volume; }
+        set { musicAudioSource.volume = value; }
     }
 
     // A later copy leaves the first one working; its object is destroyed as a duplicate.
@@ -23,9 +23,9 @@ public class SoundManager : MonoBehaviour
         if (Instance)
             return;
         Instance = this;
-        musicAudioCSource = gameObject.AddComponent<AudioSource>();
-        musicAudioCSource.loop = true;
-        musicAudioCSource.clip = Resources.Load<AudioClip>(MusicName.BGMName0);
+        musicAudioSource = gameObject.AddComponent<AudioSource>();
+        musicAudioSource.loop = true;
+        musicAudioSource.clip = Resources.Load<AudioClip>(MusicName.BGMName0);
         btnAudioSource = gameObject.AddComponent<AudioSource>();
     }
 
@@ -36,15 +36,15 @@ public class SoundManager : MonoBehaviour
 
     public void PlayBGM(string name)
     {
-        musicAudioCSource.clip = Resources.Load<AudioClip>(name);
+        musicAudioSource.clip = Resources.Load<AudioClip>(name);
         PlayBGM();
     }
 
     public void PlayBGM()
     {
-        musicAudioCSource.volume = SetManager.Instance.MusicVolume;
-        musicAudioCSource.mute = SetManager.Instance.SoundMute;
-        musicAudioCSource.Play();
+        musicAudioSource.volume = SetManager.Instance.MusicVolume;
+        musicAudioSource.mute = SetManager.Instance.SoundMute;
+        musicAudioSource.Play();
     }
 
     public void PlayAudio(string name)

@@ -20,7 +20,7 @@ public class UIAnimation : MonoBehaviour
     /// seconds, and ends at `to`. With flag set rect is placed at `from` at once; without it rect
     /// stays where it is until the move starts.
     /// </summary>
-    public void TransfromPosition(RectTransform rect, Vector3 from, Vector3 to, float time, float delay = 0, bool flag = true)
+    public void TransformPosition(RectTransform rect, Vector3 from, Vector3 to, float time, float delay = 0, bool flag = true)
     {
         if (flag)
             rect.localPosition = from;

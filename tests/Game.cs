@@ -69,5 +69,5 @@ static class Game
     public static Player Me => PlayerManager.Instance.player;
     public static GameMgr Mgr => GameMgr.Instance;
     public static Map TheMap => MapManager.Instance.currentMap;
-    public static RCC_CarControllerV3 Rcc => GameMgr.Instance.playerCarControll;
+    public static RCC_CarControllerV3 Rcc => GameMgr.Instance.playerCarController;
 }

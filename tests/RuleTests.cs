@@ -74,7 +74,7 @@ public class RuleTests
         Assert.False(Mgr.over);
         Run("touch CheckPoint4");
         Assert.Equal((4, 4), (TheMap.CurrentLevel, TheMap.MaxLevel));
-        Assert.Equal(4, PreviewLabs.PlayerPrefs.GetInt(Map.STR_MAXXLEVEL + 0, 0));
+        Assert.Equal(4, PreviewLabs.PlayerPrefs.GetInt(Map.STR_MAXLEVEL + 0, 0));
     }
 
     [Fact]
