@@ -44,7 +44,7 @@ public class CarsViewPresenter : ViewPresenterMono<CarsViewPresenter, CarsView>
                 BuyCar();
                 break;
             case ViewEvent.FreeCoins:
-                GameMgr.gt = AdGetType.Coins;
+                GameMgr.adGetType = AdGetType.Coins;
                 GameManager.GetFreeCoint();
                 break;
             case ViewEvent.FreeTickets:

@@ -19,7 +19,7 @@ public class GameInterfaceImp : GameInterface
         {
             // Coins are credited only for the Coins reward type; every other type still refreshes
             // both displays.
-            if (GameMgr.gt == AdGetType.Coins)
+            if (GameMgr.adGetType == AdGetType.Coins)
             {
                 PlayerManager.Instance.AddCoins(num);
                 ViewPresenterMono<TipViewPresenter, TipView>.Instance.UpdateTipMessage("Got " + num + " Coins.");

@@ -13,7 +13,7 @@ using UnityEngine.SceneManagement;
 public class GameMgr
 {
     public static GameMgr Instance;
-    public static AdGetType gt;
+    public static AdGetType adGetType;
 
     public bool start;
 
@@ -76,7 +76,7 @@ public class GameMgr
     public bool menuBack = true;
     private float timer = 1;
 
-    private RadialBlurEffect2 rbe;
+    private RadialBlurEffect2 blurEffect;
 
     /// <summary>
     /// Constructing replaces the static Instance; GameContext builds one only if none exists.
@@ -127,7 +127,7 @@ public class GameMgr
 
         // Cached for UseFull and PlayerUseFull, which toggle the blur, so LoadMaps has to run
         // before the boost is used.
-        rbe = RCC_Camera.Instance.cam.GetComponent<RadialBlurEffect2>();
+        blurEffect = RCC_Camera.Instance.cam.GetComponent<RadialBlurEffect2>();
 
     }
 
@@ -281,14 +281,14 @@ public class GameMgr
             {
                 if (playerCarController.RearLeftWheelCollider.isGrounded && playerCarController.CurrentSpeed > 100 && RCC_Camera.Instance.cameraMode == RCC_Camera.CameraMode.TPS)
                 {
-                    // t ramps from 0 to 1 over half a second to fade the shake in; the pitch
-                    // offset is random in [-0.3, 0.1] times the boost level and t, then scaled by
-                    // the share of maxspeed reached, e.g. level 2 at half speed shakes down to
-                    // -0.3 degrees.
-                    t += Time.deltaTime * 2;
-                    t = Mathf.Clamp01(t);
-                    temp2.x = UnityEngine.Random.Range(-0.3f * decliningrate, 0.1f * decliningrate) * t;
-                    RCC_Camera.Instance.cam.transform.localEulerAngles = temp2 * playerCarController.CurrentSpeed / playerCarController.maxspeed;
+                    // shakeWeight ramps from 0 to 1 over half a second to fade the shake in; the
+                    // pitch offset is random in [-0.3, 0.1] times the boost level and shakeWeight,
+                    // then scaled by the share of maxspeed reached, e.g. level 2 at half speed
+                    // shakes down to -0.3 degrees.
+                    shakeWeight += Time.deltaTime * 2;
+                    shakeWeight = Mathf.Clamp01(shakeWeight);
+                    shakeAngles.x = UnityEngine.Random.Range(-0.3f * decliningrate, 0.1f * decliningrate) * shakeWeight;
+                    RCC_Camera.Instance.cam.transform.localEulerAngles = shakeAngles * playerCarController.CurrentSpeed / playerCarController.maxspeed;
                 }
                 useFullTime += Time.deltaTime;
                 // Drain is 1.5 units per second at level 1 and 3 at level 2.
@@ -303,9 +303,9 @@ public class GameMgr
                 // Undoes everything UseFull changed: level, blur, flames, sound and the controller
                 // stats, which are read again from the car's upgrade values rather than
                 // subtracted.
-                t = 0;
+                shakeWeight = 0;
                 useFull = false;
-                rbe.enabled = false;
+                blurEffect.enabled = false;
                 decliningrate = 0;
                 playerCarController.maxspeed = CarManager.Instance.currentCar.CurrentMaxSpeed;
                 playerCarController.engineTorque = CarManager.Instance.currentCar.CurrentAcc;
@@ -334,10 +334,10 @@ public class GameMgr
     }
     GameObject RoadGameObject;
     private float leavetimer;
-    private float t;
+    private float shakeWeight;
 
 
-    Vector3 temp2 = Vector3.zero;
+    Vector3 shakeAngles = Vector3.zero;
 
     /// <summary>
     /// Returns true and clears leavetimer when all four wheels are airborne, so jumps never count
@@ -470,7 +470,7 @@ public class GameMgr
         }
         useFull = true;
         if (SetManager.Instance.Blur)
-            rbe.enabled = true;
+            blurEffect.enabled = true;
 
         playerCarController.NOSSound.volume = SetManager.Instance.SoundVolume;
         playerCarController.NOSSound.Play();

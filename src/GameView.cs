@@ -47,59 +47,59 @@ public class GameView : ViewMono
 	{
 		base.InitPanel();
 		
-		foreach (var va in ButtonDict.Values)
+		foreach (var btn in ButtonDict.Values)
 		{
-			var listener = va.gameObject.AddComponent<EventTriggerListener>();
+			var listener = btn.gameObject.AddComponent<EventTriggerListener>();
 			listener.onDown = OnDown;
 			listener.onUp = OnUp;
 		}
 	}
 	
-	void BTN(GameObject go, bool b)
+	void HandPress(GameObject go, bool pressed)
 	{
 		switch (go.name)
 		{
 			case btnSteerLeft:
-				OnSendMessage(ViewEvent.Left, b);
+				OnSendMessage(ViewEvent.Left, pressed);
 				break;
 			case btnSteerRight:
-				OnSendMessage(ViewEvent.Right, b);
+				OnSendMessage(ViewEvent.Right, pressed);
 				break;
 			case btnFullG:
-				OnSendMessage(ViewEvent.Full, b);
+				OnSendMessage(ViewEvent.Full, pressed);
 				break;
 			case btnFullA1:
 			case btnFullA2:
-				OnSendMessage(ViewEvent.Full, b);
+				OnSendMessage(ViewEvent.Full, pressed);
 				break;
 			case btnFullW:
-				OnSendMessage(ViewEvent.Full, b);
+				OnSendMessage(ViewEvent.Full, pressed);
 				break;
 			case btnBrakeW:
-				OnSendMessage(ViewEvent.Brake, b);
+				OnSendMessage(ViewEvent.Brake, pressed);
 				break;
 			case btnBrakeG:
-				OnSendMessage(ViewEvent.Brake, b);
+				OnSendMessage(ViewEvent.Brake, pressed);
 				break;
 			case btnBrakeA1:
 			case btnBrakeA2:
-				OnSendMessage(ViewEvent.Brake, b);
+				OnSendMessage(ViewEvent.Brake, pressed);
 				break;
 
             case "btnControl":
-                OnSendMessage(ViewEvent.ControlChange,b);
+                OnSendMessage(ViewEvent.ControlChange,pressed);
                 break;
 		}
 	}
 	
 	void OnUp(GameObject go)
 	{
-		BTN(go, false);
+		HandPress(go, false);
 	}
 	
 	void OnDown(GameObject go)
 	{
-		BTN(go, true);
+		HandPress(go, true);
 	}
 	
 	protected override bool HandButton(GameObject btn)

@@ -39,7 +39,7 @@ public class MapView : ViewMono
     private RectTransform imgSelectGameLevelRct;
     private Vector3 imgSelectGameLevelPos;
 
-    private int Num;
+    private int page;
     private int maxLevel;
     private int currentLevel;
 
@@ -119,13 +119,13 @@ public class MapView : ViewMono
                 OnBtnLevelClick(9);
                 break;
             case "btnNextLevel":
-                Num++;
+                page++;
                 UpdateLevel();
                 break;
             case "btnPreLevel":
-                Num--;
-                if (Num < 0)
-                    Num = 0;
+                page--;
+                if (page < 0)
+                    page = 0;
                 UpdateLevel();
                 break;
         }
@@ -141,7 +141,7 @@ public class MapView : ViewMono
         Vector3 fromPos = new Vector3(imgSelectGameLevelPos.x + Screen.width, imgSelectGameLevelPos.y, imgSelectGameLevelPos.z);
         UIAnimation.Instance.TransformPosition(imgSelectGameLevelRct, fromPos, imgSelectGameLevelPos, 0.3f, 0f, false);
         
-        Num = (currentMap.MaxLevel - 1) / 10;
+        page = (currentMap.MaxLevel - 1) / 10;
         UpdateLevel();
     }
 
@@ -149,12 +149,12 @@ public class MapView : ViewMono
     {
         for (int i = 0; i < 10; i++)
         {
-            TextDict["txt" + i].text = (Num * 10 + 1 + i).ToString();
+            TextDict["txt" + i].text = (page * 10 + 1 + i).ToString();
         }
 
         for (int i = 0; i < 10 ; i++)
         {
-            ButtonDict["btn" + i].interactable = (Num * 10 + i < maxLevel);
+            ButtonDict["btn" + i].interactable = (page * 10 + i < maxLevel);
         }
 
         SetMapBG();
@@ -163,7 +163,7 @@ public class MapView : ViewMono
 
     private void OnBtnLevelClick(int l)
     {
-        currentLevel = Num * 10 + 1 + l;
+        currentLevel = page * 10 + 1 + l;
         OnSendMessage(ViewEvent.SelectedLevel, currentLevel);
 
         SetMapBG();
@@ -180,7 +180,7 @@ public class MapView : ViewMono
     public void SetMapBG()
     {
         int index = (currentLevel - 1) / 10;
-        if(index != Num)
+        if(index != page)
         {
             ImgDict["imgMapbg"].gameObject.SetActive(false);
         }

@@ -20,21 +20,21 @@ public class SetView : ViewMono
     protected override void Awake()
     {
         base.Awake();
-        Dropdown.DropdownEvent de = new Dropdown.DropdownEvent();
-        dropCamera.onValueChanged = de;
-        de.AddListener(DropCameraChange);
+        Dropdown.DropdownEvent cameraEvent = new Dropdown.DropdownEvent();
+        dropCamera.onValueChanged = cameraEvent;
+        cameraEvent.AddListener(DropCameraChange);
 
-        Dropdown.DropdownEvent cont = new Dropdown.DropdownEvent();
-        dropControl.onValueChanged = cont;
-        cont.AddListener(DropControlChange);
+        Dropdown.DropdownEvent controlEvent = new Dropdown.DropdownEvent();
+        dropControl.onValueChanged = controlEvent;
+        controlEvent.AddListener(DropControlChange);
 
-        Slider.SliderEvent s = new Slider.SliderEvent();
-        s.AddListener(MusicSliderValueChange);
-        musicSlider.onValueChanged = s;
+        Slider.SliderEvent musicEvent = new Slider.SliderEvent();
+        musicEvent.AddListener(MusicSliderValueChange);
+        musicSlider.onValueChanged = musicEvent;
 
-        Slider.SliderEvent s2 = new Slider.SliderEvent();
-        s2.AddListener(SoundSliderValueChange);
-        soundSlider.onValueChanged = s2;
+        Slider.SliderEvent soundEvent = new Slider.SliderEvent();
+        soundEvent.AddListener(SoundSliderValueChange);
+        soundSlider.onValueChanged = soundEvent;
 
         gameObject.AddComponent<SetViewPresenter>();
     }
