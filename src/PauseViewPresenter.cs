@@ -44,7 +44,7 @@ public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter, PauseVie
                 // The int picks the mode in SetCamera: 0 is TPS, 1 is FPS and 2 is WHEEL. Other
                 // values are stored but leave the camera unchanged.
                 var i2 = (int) o;
-                SetManager.Instance.CameraType = i2;
+                SetManager.Instance.CameraPoint = i2;
                 SetCamera();
                 break;
             case ViewEvent.ControlChange:
@@ -53,7 +53,7 @@ public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter, PauseVie
                 SetController();
                 break;
             case ViewEvent.Sound:
-                SetManager.Instance.SoundMute = !SetManager.Instance.SoundMute;
+                SetManager.Instance.Mute = !SetManager.Instance.Mute;
                 SoundManager.Instance.PlayBGM();
                 break;
             case ViewEvent.Blur:
@@ -121,7 +121,7 @@ public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter, PauseVie
 
     public void SetCamera()
     {
-        switch (SetManager.Instance.CameraType)
+        switch (SetManager.Instance.CameraPoint)
         {
             case 0:
                 RCC_Camera.Instance.cameraMode = RCC_Camera.CameraMode.TPS;

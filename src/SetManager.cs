@@ -1,6 +1,5 @@
 /// <summary>
-/// The settings singleton. Set holds and saves every value; SoundMute and CameraType are the names
-/// the views use for Set's Mute and CameraPoint.
+/// The settings singleton. Set holds and saves every value.
 /// </summary>
 public class SetManager : Set
 {
@@ -9,17 +8,5 @@ public class SetManager : Set
     public SetManager()
     {
         Instance = this;
-    }
-
-    public bool SoundMute
-    {
-        get { return Mute; }
-        set { Mute = value; }
-    }
-
-    public int CameraType
-    {
-        get { return CameraPoint; }
-        set { CameraPoint = value; }
     }
 }

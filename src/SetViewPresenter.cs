@@ -20,10 +20,10 @@ public class SetViewPresenter : ViewPresenterMono<SetViewPresenter, SetView>
         switch (ve)
         {
             case ViewEvent.Sound:
-                SetManager.Instance.SoundMute = !SetManager.Instance.SoundMute;
+                SetManager.Instance.Mute = !SetManager.Instance.Mute;
                 // The sound toggle is drawn as on when not muted, hence the negation. PlayBGM is
                 // called after every flip, in either direction.
-                ViewComponent.UpdateSound(!SetManager.Instance.SoundMute);
+                ViewComponent.UpdateSound(!SetManager.Instance.Mute);
                 SoundManager.Instance.PlayBGM();
                 break;
             case ViewEvent.Blur:
@@ -33,7 +33,7 @@ public class SetViewPresenter : ViewPresenterMono<SetViewPresenter, SetView>
      
             case ViewEvent.CameraChange:
                 var i = (int)o;
-                SetManager.Instance.CameraType = i;
+                SetManager.Instance.CameraPoint = i;
                 break;
             case ViewEvent.ControlChange:
                 var i2 = (int) o;
@@ -53,11 +53,11 @@ public class SetViewPresenter : ViewPresenterMono<SetViewPresenter, SetView>
     public void ShowSetting()
     {
         ViewComponent.ShowSetWindow();
-        ViewComponent.UpdateSound(!SetManager.Instance.SoundMute);
+        ViewComponent.UpdateSound(!SetManager.Instance.Mute);
         ViewComponent.UpdateBlur(SetManager.Instance.Blur);
         // Dropdowns use the same int indexes that the camera and control events carry, so the
         // window opens showing the stored choice.
-        ViewComponent.dropCamera.value = SetManager.Instance.CameraType;
+        ViewComponent.dropCamera.value = SetManager.Instance.CameraPoint;
         ViewComponent.dropControl.value = SetManager.Instance.ControlType;
         ViewComponent.musicSlider.value = SetManager.Instance.MusicVolume;
         ViewComponent.soundSlider.value = SetManager.Instance.SoundVolume;

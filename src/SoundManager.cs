@@ -1,6 +1,6 @@
 /*
  * Plays the music and the one-shot sounds from two AudioSources of the object kept across scenes.
- * While SoundMute is set the music source is muted, so restarting it stays silent, and one-shot
+ * While Mute is set the music source is muted, so restarting it stays silent, and one-shot
  * sounds are skipped.
  */
 using UnityEngine;
@@ -43,13 +43,13 @@ public class SoundManager : MonoBehaviour
     public void PlayBGM()
     {
         musicAudioSource.volume = SetManager.Instance.MusicVolume;
-        musicAudioSource.mute = SetManager.Instance.SoundMute;
+        musicAudioSource.mute = SetManager.Instance.Mute;
         musicAudioSource.Play();
     }
 
     public void PlayAudio(string name)
     {
-        if (SetManager.Instance.SoundMute)
+        if (SetManager.Instance.Mute)
             return;
         btnAudioSource.volume = SetManager.Instance.SoundVolume;
         btnAudioSource.PlayOneShot(Resources.Load<AudioClip>(name));

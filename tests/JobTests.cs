@@ -204,12 +204,12 @@ public class JobTests
         Assert.True(Shown("imgSound"));
         Assert.False(Shown("imgBlur"));
         Run("click btnSound; click btnBlur; pick dropCamera 2; pick dropControl 1; slide musicSlider 0.3; slide soundSlider 0.4");
-        Assert.True(SetManager.Instance.SoundMute);
+        Assert.True(SetManager.Instance.Mute);
         Assert.True(SoundManager.Instance.musicAudioSource.mute);
         Assert.False(Shown("imgSound"));
         Assert.True(SetManager.Instance.Blur);
         Assert.True(Shown("imgBlur"));
-        Assert.Equal(2, SetManager.Instance.CameraType);
+        Assert.Equal(2, SetManager.Instance.CameraPoint);
         Assert.Equal(1, SetManager.Instance.ControlType);
         Assert.Equal(0.3f, SoundManager.Instance.musicAudioSource.volume);
         Assert.Equal(0.4f, SoundManager.Instance.btnAudioSource.volume);
@@ -286,7 +286,7 @@ public class JobTests
     {
         Start();
         SetManager.Instance.ControlType = 2;
-        SetManager.Instance.CameraType = 0;
+        SetManager.Instance.CameraPoint = 0;
         Race(2);
         Assert.Equal("0", SceneManager.GetActiveScene().name);
         Assert.Equal(new Vector3(500, 1, 0), Rcc.transform.position);
@@ -443,7 +443,7 @@ public class JobTests
         Assert.Contains("SDK: show achievements for level 1", sdk);
         Assert.Equal(1, Count(sdk, "SDK: open store page com.highway.speed.fast.car.race"));
         Assert.Contains("SDK: open store page com.fast.racer.cars", sdk);
-        Assert.True(SetManager.Instance.SoundMute && SoundManager.Instance.musicAudioSource.mute);
+        Assert.True(SetManager.Instance.Mute && SoundManager.Instance.musicAudioSource.mute);
         Assert.True(SetManager.Instance.Blur);
         GamePlay play = GamePlay.Instance;
         Assert.Contains("SDK: interstitial ad shown", Run("click btnRestart"));
