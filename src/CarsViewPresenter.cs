@@ -107,7 +107,7 @@ public class CarsViewPresenter : ViewPresenterMono<CarsViewPresenter, CarsView>
 
     void ShowCar(int id, Car carInfo, bool next)
     {
-        var car = ViewComponent.ShowCar(id, next);
+        ViewComponent.ShowCar(id, next);
         ViewComponent.UpdateInfo(carInfo);
     }
     /// <summary>

@@ -21,7 +21,6 @@ public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter, PauseVie
             case ViewEvent.LoadScene:
                 // A true payload leaves for the Garage scene. False shows the loading overlay and
                 // an interstitial, then reloads the current scene.
-                var b = (bool) o;
                 // Normal time is restored first because the false branch of LoadScene calls Load
                 // through Invoke, which waits on scaled time; with a scale of 0 the reload would
                 // never fire.
@@ -35,7 +34,7 @@ public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter, PauseVie
                 // The engine source is switched off after the blanket re-enable, so it stays
                 // silent through the load.
                 GameMgr.Instance.playerCarController.engineSoundOn.enabled = false;
-                LoadScene(b);
+                LoadScene((bool) o);
                 break;
             case ViewEvent.Resume:
                 ResumeGame();
@@ -43,13 +42,11 @@ public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter, PauseVie
             case ViewEvent.CameraChange:
                 // The int picks the mode in SetCamera: 0 is TPS, 1 is FPS and 2 is WHEEL. Other
                 // values are stored but leave the camera unchanged.
-                var i2 = (int) o;
-                SetManager.Instance.CameraPoint = i2;
+                SetManager.Instance.CameraPoint = (int) o;
                 SetCamera();
                 break;
             case ViewEvent.ControlChange:
-                var i3 = (int) o;
-                SetManager.Instance.ControlType = i3;
+                SetManager.Instance.ControlType = (int) o;
                 SetController();
                 break;
             case ViewEvent.Sound:
@@ -62,12 +59,10 @@ public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter, PauseVie
             case ViewEvent.SoundVolueChange:
                 // Volumes are only stored here. The music level reaches SoundManager when
                 // HidePanel copies it into BGMVolume.
-                var f = (float) o;
-                SetManager.Instance.SoundVolume = f;
+                SetManager.Instance.SoundVolume = (float) o;
                 break;
             case ViewEvent.MusicVolueChange:
-                var f1 = (float) o;
-                SetManager.Instance.MusicVolume = f1;
+                SetManager.Instance.MusicVolume = (float) o;
                 break;
             case ViewEvent.Game1:
                 GameManager.OpenDownload("com.highway.speed.fast.car.race");

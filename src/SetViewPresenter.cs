@@ -32,20 +32,16 @@ public class SetViewPresenter : ViewPresenterMono<SetViewPresenter, SetView>
                 break;
      
             case ViewEvent.CameraChange:
-                var i = (int)o;
-                SetManager.Instance.CameraPoint = i;
+                SetManager.Instance.CameraPoint = (int)o;
                 break;
             case ViewEvent.ControlChange:
-                var i2 = (int) o;
-                SetManager.Instance.ControlType = i2;
+                SetManager.Instance.ControlType = (int) o;
                 break;
             case ViewEvent.MusicVolueChange:
-                var f = (float) o;
-                SetManager.Instance.MusicVolume = f;
+                SetManager.Instance.MusicVolume = (float) o;
                 break;
             case ViewEvent.SoundVolueChange:
-                var f1 = (float) o;
-                SetManager.Instance.SoundVolume = f1;
+                SetManager.Instance.SoundVolume = (float) o;
                 break;
         }
     }

@@ -41,10 +41,9 @@ public class ViewMono : MonoBehaviour
                 {
                     Debug.LogError(btn.name);
                 }
-                var temp = btn;
-                btn.onClick.AddListener(() => { HandButton(temp.gameObject); });
+                btn.onClick.AddListener(() => { HandButton(btn.gameObject); });
 
-                ButtonDict[btn.name] = temp;
+                ButtonDict[btn.name] = btn;
             }
         }
     }
@@ -52,8 +51,7 @@ public class ViewMono : MonoBehaviour
     {
         if (ButtonDict.ContainsKey(key))
         {
-            var v = ButtonDict[key];
-            return v;
+            return ButtonDict[key];
         }
         return null;
     }
@@ -102,16 +100,14 @@ public class ViewMono : MonoBehaviour
     {
         if (ButtonDict.ContainsKey(key))
         {
-            var k = ButtonDict[key];
-            k.interactable = flag;
+            ButtonDict[key].interactable = flag;
         }
     }
     protected virtual void SetButtonActive(string key, bool flag)
     {
         if (ButtonDict.ContainsKey(key))
         {
-            var k = ButtonDict[key];
-            k.gameObject.SetActive(flag);
+            ButtonDict[key].gameObject.SetActive(flag);
         }
     }
     /// <summary>
@@ -121,8 +117,7 @@ public class ViewMono : MonoBehaviour
     {
         if (ImgDict.ContainsKey(key))
         {
-            var v = ImgDict[key];
-            v.gameObject.SetActive(flag);
+            ImgDict[key].gameObject.SetActive(flag);
         }
     }
     public virtual void ShowPanel()
