@@ -12,7 +12,7 @@ public class GameContext : MonoBehaviour
 
     private void Awake()
     {
-        Screen.sleepTimeout = -1;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
         // A second context destroys itself, keeping the first one's prefabs and managers.
         if (gameContext)

@@ -1,6 +1,6 @@
-// Stand-in for the Unity engine's runtime services and plain components: Time, Screen, Debug,
-// Application, Resources, Rigidbody, Collider, Camera, AudioSource, assets, WaitForSeconds and
-// the inspector attributes.
+// Stand-in for the Unity engine's runtime services and plain components: Time, Screen,
+// SleepTimeout, Debug, Application, Resources, Rigidbody, Collider, Camera, AudioSource, assets,
+// WaitForSeconds and the inspector attributes.
 using System;
 using System.IO;
 
@@ -21,6 +21,11 @@ namespace UnityEngine
     {
         public static int width = 1280;
         public static int sleepTimeout;
+    }
+
+    public static class SleepTimeout
+    {
+        public const int NeverSleep = -1;
     }
 
     public static class Debug
