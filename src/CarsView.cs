@@ -240,7 +240,7 @@ public class CarsView : ViewMono
     {
         DestroyCar();
 
-        GameObject go = Instantiate(GameContext.gameContext.prefabs[id].gameObject);
+        GameObject go = Instantiate(GameContext.gameContext.prefabs[id]);
         CurrCarObj = go;
 
         Rigidbody rigid = CurrCarObj.GetComponent<Rigidbody>();
@@ -255,7 +255,7 @@ public class CarsView : ViewMono
 	{
 		moveOK = false;
 
-		GameObject go = Instantiate(GameContext.gameContext.prefabs[id].gameObject);
+		GameObject go = Instantiate(GameContext.gameContext.prefabs[id]);
 
 		Rigidbody rigid = go.GetComponent<Rigidbody>();
 		rigid.isKinematic = true;

@@ -3,13 +3,13 @@
  * instead of crediting coins, and in the Garage it may credit coins and then refreshes the coin
  * displays.
  */
-using UnityEngine.UI;
+using UnityEngine.SceneManagement;
 
 public class GameInterfaceImp : GameInterface
 {
     public override void AddCoins(int num)
     {
-        if (UnityEngine.SceneManagement.SceneManager.GetActiveScene().name != "Garage")
+        if (SceneManager.GetActiveScene().name != "Garage")
         {
             GameMgr.Instance.GamePause(true);
             ViewPresenterMono<OverViewPresenter, OverView>.Instance.HidePanel();

@@ -47,7 +47,7 @@ public class ViewMono : MonoBehaviour
             }
         }
     }
-    protected virtual UnityEngine.UI.Button GetButton(string key)
+    protected virtual Button GetButton(string key)
     {
         if (ButtonDict.ContainsKey(key))
         {
